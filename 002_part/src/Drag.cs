@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Drag : MonoBehaviour {
+
+	public static bool Isbrake;
+}

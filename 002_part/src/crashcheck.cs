@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class crashcheck : MonoBehaviour {
+
+	public static bool iscrashed;
+}

@@ -1,0 +1,6 @@
+// The PlayerPrefs keys.
+public class gameEnum {
+
+	public static string LevelsUnlocked = "LevelsUnlocked";
+	public static string Money = "Money";
+}
