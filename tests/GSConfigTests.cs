@@ -1,5 +1,7 @@
+using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Prime31;
 using UnityEngine;
 using Xunit;
 
@@ -44,5 +46,47 @@ public class GSConfigTests : Play
 		PlayerPrefs.SetInt("totalGems", 5);
 		GSConfig.SaveMyDataSavedGames();
 		Assert.Contains("saveSnapshot trainsimSavedKey: 120_300_5 (120 Best Distance, 300 Coins, 5 Total Gems, MostRecentlyModified)", Printed());
+	}
+
+	// GSConfig started in the Menu as the game does, signed out, then asked to show something.
+	string AskedSignedOut(Action show)
+	{
+		Host.Start("Menu");
+		Run("wait 0.1");
+		show();
+		return Printed();
+	}
+
+	[Fact]
+	public void G3_AchievementsShowOnceSignInSucceeds()
+	{
+		Assert.Contains("GPG authenticate: signed in\nGPG showAchievements", AskedSignedOut(GSConfig.ShowAchievements));
+		Assert.False(GameConfigs2015.ShowAchievementsOnSignIn);
+	}
+
+	[Fact]
+	public void G4_LeaderBoardShowsOnceSignInSucceedsOrAtOnceWhenSignedIn()
+	{
+		Assert.Contains("GPG authenticate: signed in\nGPG showLeaderboard YOUR_LEADERBOARD_ID", AskedSignedOut(GSConfig.ShowLeaderBoard));
+		Assert.True(GSConfig.isSignG);
+		GSConfig.ShowLeaderBoard();
+		Assert.Equal("GPG showLeaderboard YOUR_LEADERBOARD_ID\n", Printed());
+	}
+
+	[Fact]
+	public void G5_SavedGamesShowOnceSignInSucceedsAndLoadTheSave()
+	{
+		Assert.Contains("GPG authenticate: signed in\nGPG showSnapshotList 5, Saved Game Progress.., creation False, delete False\n"
+			+ "GPG loadSnapshot trainsimSavedKey", AskedSignedOut(GSConfig.ShowSavedGames));
+	}
+
+	[Fact]
+	public void G7_FailedSignInLeavesSignedOutAndShowsNothing()
+	{
+		PlayGameServices.signInFails = true;
+		string failed = AskedSignedOut(GSConfig.ShowLeaderBoard);
+		Assert.Contains("Sign in failed GPG", failed);
+		Assert.DoesNotContain("showLeaderboard", failed);
+		Assert.False(GSConfig.isSignG);
 	}
 }

@@ -26,7 +26,8 @@ public class GSConfig : MonoBehaviour
 	void Awake()
 	{
 		obj = this;
-
+		GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
 	}
 
 	// Use this for initialization
@@ -57,7 +58,8 @@ public class GSConfig : MonoBehaviour
 	
 	void OnDisable()
 	{
-
+		GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
 	}
 	
 	#region Google play event listeners
@@ -65,6 +67,10 @@ public class GSConfig : MonoBehaviour
 	void authenticationSucceededEvent(string param)
 	{
 		isSignG = true;
+		// What was asked for before sign-in is shown now.
+		if (GameConfigs2015.ShowAchievementsOnSignIn) ShowAchievements();
+		if (GameConfigs2015.ShowLeaderBoardsOnSignIn) ShowLeaderBoard();
+		if (GameConfigs2015.ShowSavedGamessOnSignIn) ShowSavedGames();
 	}
 	
 	void HandleAuthenticationFailedEvent(string param)
