@@ -66,8 +66,8 @@ public class Levelfail : MonoBehaviour
         }
         if (GameObject.Find("Restart").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
         {
-            // Reloads the current scene, unlike Home, which goes to Menu.
-            Application.LoadLevel(Application.loadedLevelName);
+            // Loads the level that was failed, as PauseRestart does, unlike Home, which goes to Menu.
+            Application.LoadLevel("LEVEL" + Leveltarget.currentlevel);
         }
     }
 }
