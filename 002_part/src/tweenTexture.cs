@@ -10,8 +10,8 @@ public class tweenTexture : MonoBehaviour {
 
 	// Brings in the level-1 hints that Leveltarget's taps put away, beside its speed lever hint.
 	public void Fistlevel(){
-		iTween.FadeTo(GameObject.Find("Finger"),iTween.Hash("alpha",0.5,"time",0.5,"delay",4,"easeType","easeOutExpo"));
-		iTween.FadeTo(GameObject.Find("Brake"),iTween.Hash("alpha",0.5,"time",0.5,"delay",4,"easeType","easeOutExpo"));
-		iTween.FadeTo(GameObject.Find("Finger1"),iTween.Hash("alpha",0.5,"time",0.5,"delay",4,"easeType","easeOutExpo"));
+		foreach(string hint in new string[]{"Finger","Brake","Finger1"}){
+			iTween.FadeTo(GameObject.Find(hint),iTween.Hash("alpha",0.5,"time",0.5,"delay",4,"easeType","easeOutExpo"));
+		}
 	}
 }
