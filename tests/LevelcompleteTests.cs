@@ -37,6 +37,7 @@ public class LevelcompleteTests : Play
 		Host.Start("Levelcomplete");
 		Assert.DoesNotContain("Sound: win", Run("wait 0.3"));
 		Assert.Equal(550, PlayerPrefs.GetInt(gameEnum.Money));
+		Assert.Contains("Loaded scene Menu", Run("click Restart"));
 	}
 
 	[Fact]

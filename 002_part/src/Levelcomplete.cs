@@ -30,12 +30,12 @@ public class Levelcomplete : MonoBehaviour
 
         }
         Invoke("Showad", 0.64f);
+        Totalscore = GameObject.Find("Totalscore");
         if (PlayerPrefs.GetString("isLevelCompleted") == "true" && PlayerPrefs.GetString("isLevelFailed") == "false")
         {
             GetComponent<AudioSource>().Play();
 
             Levelscore = GameObject.Find("Levelscore");
-            Totalscore = GameObject.Find("Totalscore");
             Cash = GameObject.Find("Cash");
 
             foreach (Transform item in Levelgroup)
