@@ -65,6 +65,8 @@ public class LeveltargetTests : Play
 		Assert.Equal(0.765f, Y("Close"), 3);
 		Run("click Close", "wait 1");
 		Assert.Equal((1f, 0f, -1.5f), (Time.timeScale, X("Controls"), Y("Close")));
+		Run(PauseButton, "wait 0.8", "click Close", "wait 1");
+		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("Loaded scene LEVEL2", Run(PauseButton, "wait 2", "click PauseRestart"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("Loaded scene Menu", Run("wait 9", PauseButton, "wait 2", "click PauseHome"));
@@ -115,10 +117,10 @@ public class LeveltargetTests : Play
 	public void L7_ReachingTheStationCompletesTheLevelOnlyAtCount()
 	{
 		Host.Start("LEVEL3");
-		string finished = Run("wait 9", "finish");
+		string finished = Run("wait 53", "finish");
 		Assert.Contains("Level Completed", finished);
 		Assert.Contains("Goods moved", finished);
-		Assert.Equal(51, Leveltarget.mee.Finishedtime, 0);
+		Assert.Equal(7, Leveltarget.mee.Finishedtime, 0);
 		Assert.Equal("true", PlayerPrefs.GetString("isLevelCompleted"));
 		Assert.True(Drag.Isbrake);
 		Assert.Equal(10, X("Controls"));
@@ -130,6 +132,8 @@ public class LeveltargetTests : Play
 		Assert.Contains("Goods moved", once);
 		Assert.DoesNotContain("Level Completed", once);
 		Assert.DoesNotContain("Levelcomplete", once);
+		Menu.Trainnumber = 2;
+		Assert.DoesNotContain("Goods moved", Run("finish"));
 	}
 
 	[Fact]

@@ -20,6 +20,7 @@ public abstract class Play : IDisposable
 		Time.timeScale = 1;
 		Move.Speed = 0;
 		LevelSelection.clickedLevel = 0;
+		Menu.Trainnumber = 0;
 		PlayGameServices.signOut();
 		PlayGameServices.signInFails = false;
 		Advertisement.ready = false;

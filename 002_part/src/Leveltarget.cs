@@ -144,7 +144,7 @@ public class Leveltarget : MonoBehaviour {
 			Debug.Log("Level Completed");
 			PlayerPrefs.SetString ("isLevelCompleted", "true");
 		}
-		if (Menu.Trainnumber!=1 || Menu.Trainnumber!=2|| Menu.Trainnumber!=3) {
+		if (Menu.Trainnumber!=1 && Menu.Trainnumber!=2&& Menu.Trainnumber!=3) {
 			Goodstransfer.mee.Moveposition();
 		}
 		
@@ -185,9 +185,10 @@ public class Leveltarget : MonoBehaviour {
 	IEnumerator waitforlevelcomplete(){
 		hide();
 		Drag.Isbrake=true;
-		// islevelcomplete stays false during this eight-second wait.
-		yield return new WaitForSeconds(8f);
+		// islevelcomplete is set before this eight-second wait, so the countdown, timeout and pause
+		// button stop at the finish.
 					islevelcomplete=true;
+		yield return new WaitForSeconds(8f);
 					Application.LoadLevel("Levelcomplete");
 		
 	}
@@ -289,7 +290,8 @@ public class Leveltarget : MonoBehaviour {
 	}
 	IEnumerator waitforpause(){
 		yield return new WaitForSeconds(1f);
-		Time.timeScale=0;
+		// Close within this second unpauses, so no freeze follows.
+		if(ispaused)Time.timeScale=0;
 		print ("pause");
 	}
 	private float targetseconds;
