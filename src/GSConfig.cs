@@ -1,8 +1,6 @@
 using UnityEngine;
 using Prime31;
 
-using Prime31;
-
 public class GSConfig : MonoBehaviour
 {
 	
