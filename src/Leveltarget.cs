@@ -72,7 +72,7 @@ public class Leveltarget : MonoBehaviour {
 		// The level number is whatever follows the first five characters of the scene name. For
 		// example, "LEVEL3" gives 3, which matches the name Restart reloads. Any other suffix
 		// makes int.Parse throw.
-		currentlevel=int.Parse(Application.loadedLevelName.Substring(5).ToString());
+		currentlevel=int.Parse(Application.loadedLevelName.Substring(5));
 		
 		islevelcomplete=false;
 		pause=Resources.Load("Pause")as Texture2D;
