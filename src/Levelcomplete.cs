@@ -43,7 +43,7 @@ public class Levelcomplete : MonoBehaviour
                 // Both inset sides divide Screen.width, not height, by the Guitexscale values read
                 // after scaling against a 1280x720 reference.
                 Guitexscale.buttoncalculations(item.GetComponent<GUITexture>().pixelInset.width, item.GetComponent<GUITexture>().pixelInset.height, 1280f, 720f);
-                item.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, (Screen.width / Guitexscale.ydashval), (Screen.width / Guitexscale.zval));
+                item.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, (Screen.width / Guitexscale.widthdivisor), (Screen.width / Guitexscale.heightdivisor));
 
             }
            
@@ -70,22 +70,22 @@ public class Levelcomplete : MonoBehaviour
             if (Leveltarget.currentlevel == PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
             { PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) + 1); }
 			
-            float cit=0;
+            float reward=0;
             // Finishing later than half of Timeseconds earns 2.5x the level score, otherwise 2x.
             // For example, with score 100 and Timeseconds 60, a finish time of 40 gives 250 and 20
             // gives 200.
             if(Leveltarget.mee.Finishedtime>Leveltarget.mee.Timeseconds/2)
             {
-                cit=Leveltarget.mee.Levelscore*2.5f;
+                reward=Leveltarget.mee.Levelscore*2.5f;
              }
 
             else
             {
-                cit=Leveltarget.mee.Levelscore *2f;
+                reward=Leveltarget.mee.Levelscore *2f;
             }
-            Totalscore.GetComponent<GUIText>().text = "" + (cit);
+            Totalscore.GetComponent<GUIText>().text = "" + reward;
             // The cast truncates, so score 101 at 2.5x shows 252.5 but adds only 252 coins.
-            PlayerPrefs.SetInt(gameEnum.Money, PlayerPrefs.GetInt(gameEnum.Money) + (int)cit);
+            PlayerPrefs.SetInt(gameEnum.Money, PlayerPrefs.GetInt(gameEnum.Money) + (int)reward);
             Cash.GetComponent<GUIText>().text = "" + PlayerPrefs.GetInt(gameEnum.Money);
 
 
@@ -111,9 +111,9 @@ public class Levelcomplete : MonoBehaviour
     /// <summary>
     /// Scales against a 1280x800 page: a 640 px wide texture on a 1920 px screen becomes 960 px.
     /// </summary>
-    private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+    private void GuiTextureSizer(GUITexture guitexture, float textureWidth, float textureHeight)
     {
-        guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
+        guitexture.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
     }
 
     /// <summary>

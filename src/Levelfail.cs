@@ -24,7 +24,7 @@ public class Levelfail : MonoBehaviour
             foreach (Transform item in transform)
             {
                 Guitexscale.buttoncalculations(item.GetComponent<GUITexture>().pixelInset.width, item.GetComponent<GUITexture>().pixelInset.height, 1280f, 720f);
-                item.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, (Screen.width / Guitexscale.ydashval), (Screen.width / Guitexscale.zval));
+                item.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, (Screen.width / Guitexscale.widthdivisor), (Screen.width / Guitexscale.heightdivisor));
             }
             GameObject.Find("Bg").GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width, Screen.height);
             // Staggered delays of 0.1 to 0.2 s bring the items in one after another.

@@ -79,7 +79,7 @@ public class Leveltarget : MonoBehaviour {
 		foreach(Transform pauset in pausesetup ){
 			Guitexscale.buttoncalculations(pauset.GetComponent<GUITexture>().pixelInset.width,pauset.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
 			
-			pauset.GetComponent<GUITexture>().pixelInset = new Rect(0,0,Screen.width / Guitexscale.ydashval,Screen.width / Guitexscale.zval);
+			pauset.GetComponent<GUITexture>().pixelInset = new Rect(0,0,Screen.width / Guitexscale.widthdivisor,Screen.width / Guitexscale.heightdivisor);
 		}
 		GameObject.Find ("PauseBg").GetComponent <GUITexture>().pixelInset =new Rect(0,0,Screen.width,Screen.height);
 		
@@ -98,7 +98,7 @@ public class Leveltarget : MonoBehaviour {
 			// After nine scaled seconds the level-1 hint slows time to a tenth. Tapping the speed
 			// lever hint restores it.
 			Invoke("Pauseit",9);
-			tweenTexture.mee.Fistlevel();
+			tweenTexture.mee.Firstlevel();
 
 		}
 

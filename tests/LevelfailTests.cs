@@ -7,10 +7,10 @@ public class LevelfailTests : Play
 	public void Guitexscale_KeepsProportionsAndScalesWithTheScreenWidth()
 	{
 		Guitexscale.buttoncalculations(200, 100, 1280, 720);
-		Assert.Equal(200, 1280 / Guitexscale.ydashval, 3);
-		Assert.Equal(100, 1280 / Guitexscale.zval, 3);
-		Assert.Equal(300, 1920 / Guitexscale.ydashval, 3);
-		Assert.Equal(150, 1920 / Guitexscale.zval, 3);
+		Assert.Equal(200, 1280 / Guitexscale.widthdivisor, 3);
+		Assert.Equal(100, 1280 / Guitexscale.heightdivisor, 3);
+		Assert.Equal(300, 1920 / Guitexscale.widthdivisor, 3);
+		Assert.Equal(150, 1920 / Guitexscale.heightdivisor, 3);
 	}
 
 	[Fact]
