@@ -8,7 +8,7 @@ using Xunit;
 public class GSConfigTests : Play
 {
 	[Fact]
-	public void G1_StartWritesEighteenZerosOrTakesTheStoredArray()
+	public void StartWritesEighteenZerosOrTakesTheStoredArray()
 	{
 		Host.Start("Menu");
 		Run("wait 0.1");
@@ -28,7 +28,7 @@ public class GSConfigTests : Play
 	}
 
 	[Fact]
-	public void G2_BestScoreUnlocksEachAchievementFromItsMark()
+	public void BestScoreUnlocksEachAchievementFromItsMark()
 	{
 		Assert.Equal(new[] { "1", "2", "3" }, Unlocked(60));
 		Assert.Equal(new[] { "1", "2", "3", "4", "5" }, Unlocked(200));
@@ -36,7 +36,7 @@ public class GSConfigTests : Play
 	}
 
 	[Fact]
-	public void G6_SaveJoinsDistanceCoinsAndGems()
+	public void SaveJoinsDistanceCoinsAndGems()
 	{
 		GSConfig.SaveMyDataSavedGames();
 		Assert.Contains("saveSnapshot trainsimSavedKey: 1_1_1 ", Printed());
@@ -58,14 +58,14 @@ public class GSConfigTests : Play
 	}
 
 	[Fact]
-	public void G3_AchievementsShowOnceSignInSucceeds()
+	public void AchievementsShowOnceSignInSucceeds()
 	{
 		Assert.Contains("GPG authenticate: signed in\nGPG showAchievements", AskedSignedOut(GSConfig.ShowAchievements));
 		Assert.False(GameConfigs2015.ShowAchievementsOnSignIn);
 	}
 
 	[Fact]
-	public void G4_LeaderBoardShowsOnceSignInSucceedsOrAtOnceWhenSignedIn()
+	public void LeaderBoardShowsOnceSignInSucceedsOrAtOnceWhenSignedIn()
 	{
 		Assert.Contains("GPG authenticate: signed in\nGPG showLeaderboard YOUR_LEADERBOARD_ID", AskedSignedOut(GSConfig.ShowLeaderBoard));
 		Assert.True(GSConfig.isSignG);
@@ -74,14 +74,14 @@ public class GSConfigTests : Play
 	}
 
 	[Fact]
-	public void G5_SavedGamesShowOnceSignInSucceedsAndLoadTheSave()
+	public void SavedGamesShowOnceSignInSucceedsAndLoadTheSave()
 	{
 		Assert.Contains("GPG authenticate: signed in\nGPG showSnapshotList 5, Saved Game Progress.., creation False, delete False\n"
 			+ "GPG loadSnapshot trainsimSavedKey", AskedSignedOut(GSConfig.ShowSavedGames));
 	}
 
 	[Fact]
-	public void G7_FailedSignInLeavesSignedOutAndShowsNothing()
+	public void FailedSignInLeavesSignedOutAndShowsNothing()
 	{
 		PlayGameServices.signInFails = true;
 		string failed = AskedSignedOut(GSConfig.ShowLeaderBoard);

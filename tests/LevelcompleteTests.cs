@@ -16,7 +16,7 @@ public class LevelcompleteTests : Play
 	}
 
 	[Fact]
-	public void C1_WinRewardsTwoAndAHalfOrTwoTimesTheScore()
+	public void WinRewardsTwoAndAHalfOrTwoTimesTheScore()
 	{
 		PlayerPrefs.SetInt(gameEnum.Money, 100);
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 3);
@@ -41,7 +41,7 @@ public class LevelcompleteTests : Play
 	}
 
 	[Fact]
-	public void C2_UnlockCounterRisesWhenTheLevelPlayedIsAtOrPastItUpTo10()
+	public void UnlockCounterRisesWhenTheLevelPlayedIsAtOrPastItUpTo10()
 	{
 		Host.Start("Levelcomplete");
 		Run("wait 0.1");
@@ -57,7 +57,7 @@ public class LevelcompleteTests : Play
 	}
 
 	[Fact]
-	public void C3_VideoButtonComesAfterOneAndAHalfSeconds()
+	public void VideoButtonComesAfterOneAndAHalfSeconds()
 	{
 		Host.Start("Levelcomplete");
 		Run("wait 1.4");
@@ -67,7 +67,7 @@ public class LevelcompleteTests : Play
 	}
 
 	[Fact]
-	public void C4_AnAdReadyIsShownOtherwiseTheAdActionRuns()
+	public void AnAdReadyIsShownOtherwiseTheAdActionRuns()
 	{
 		Host.Start("Levelcomplete");
 		Assert.DoesNotContain("runActions", Run("wait 0.6"));
@@ -81,7 +81,7 @@ public class LevelcompleteTests : Play
 	}
 
 	[Fact]
-	public void C5_NextGoesToLevelSelectionAndMarksTheLevelCompleteBelowLevel10()
+	public void NextGoesToLevelSelectionAndMarksTheLevelCompleteBelowLevel10()
 	{
 		Won(3, 40);
 		Assert.Contains("Loaded scene LevelSelection", Run("click Next"));
@@ -92,7 +92,7 @@ public class LevelcompleteTests : Play
 	}
 
 	[Fact]
-	public void C6_ShareSendsTheAndroidIntent()
+	public void ShareSendsTheAndroidIntent()
 	{
 		Won(3, 40);
 		Assert.Contains("Java android.content.Intent.setAction(ACTION_SEND)\nJava android.content.Intent.setType(text/plain)\n"
@@ -102,7 +102,7 @@ public class LevelcompleteTests : Play
 	}
 
 	[Fact]
-	public void C7_RestartGoesToTheMenu()
+	public void RestartGoesToTheMenu()
 	{
 		Won(3, 40);
 		Assert.Contains("Loaded scene Menu", Run("click Restart"));

@@ -14,7 +14,7 @@ public class LevelfailTests : Play
 	}
 
 	[Fact]
-	public void F1_FailScreenMarksTheFailBringsItsItemsInAndCallsTheAd()
+	public void FailScreenMarksTheFailBringsItsItemsInAndCallsTheAd()
 	{
 		Host.Start("LEVEL2");
 		Run("wait 0.1");
@@ -35,7 +35,7 @@ public class LevelfailTests : Play
 	}
 
 	[Fact]
-	public void F2_HomeGoesToTheMenuAndRestartPlaysTheFailedLevelAgain()
+	public void HomeGoesToTheMenuAndRestartPlaysTheFailedLevelAgain()
 	{
 		Host.Start("LEVEL1");
 		Assert.Contains("Loaded scene LevelFailed", Run("wait 10", "click Speedlever", "wait 52"));

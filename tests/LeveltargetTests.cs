@@ -9,7 +9,7 @@ public class LeveltargetTests : Play
 	static float Y(string name) => GameObject.Find(name).transform.position.y;
 
 	[Fact]
-	public void L1_LevelStartsWithItsSoundsHiddenControlsAndAdAction()
+	public void LevelStartsWithItsSoundsHiddenControlsAndAdAction()
 	{
 		Host.Start("LEVEL3");
 		string started = Run("wait 1.9");
@@ -33,7 +33,7 @@ public class LeveltargetTests : Play
 	}
 
 	[Fact]
-	public void L2_CountdownShowsMinutesAndSecondsAndFailsTheLevelAtZero()
+	public void CountdownShowsMinutesAndSecondsAndFailsTheLevelAtZero()
 	{
 		Host.Start("LEVEL2");
 		GameObject.Find("Leveltarget").GetComponent<Leveltarget>().Timeseconds = 133;
@@ -45,7 +45,7 @@ public class LeveltargetTests : Play
 	}
 
 	[Fact]
-	public void L3_NeedleFollowsSpeedUpTo158()
+	public void NeedleFollowsSpeedUpTo158()
 	{
 		Host.Start("LEVEL3");
 		Move.Speed = 90;
@@ -57,7 +57,7 @@ public class LeveltargetTests : Play
 	}
 
 	[Fact]
-	public void L4_PauseMenuStopsTimeAndItsButtonsCloseRestartAndGoHome()
+	public void PauseMenuStopsTimeAndItsButtonsCloseRestartAndGoHome()
 	{
 		Host.Start("LEVEL2");
 		Run("wait 9", PauseButton, "wait 2");
@@ -77,7 +77,7 @@ public class LeveltargetTests : Play
 	}
 
 	[Fact]
-	public void L5_CabButtonsSwitchTheHeadlightsAndSoundHornAndBell()
+	public void CabButtonsSwitchTheHeadlightsAndSoundHornAndBell()
 	{
 		Host.Start("LEVEL3");
 		Run("wait 0.1", "click Lights");
@@ -90,7 +90,7 @@ public class LeveltargetTests : Play
 	}
 
 	[Fact]
-	public void L6_TutorialHintsComeInSlowTimeAndGoOnATap()
+	public void TutorialHintsComeInSlowTimeAndGoOnATap()
 	{
 		Host.Start("LEVEL1");
 		Run("wait 4.6");
@@ -114,7 +114,7 @@ public class LeveltargetTests : Play
 	}
 
 	[Fact]
-	public void L7_ReachingTheStationCompletesTheLevelOnlyAtCount()
+	public void ReachingTheStationCompletesTheLevelOnlyAtCount()
 	{
 		Host.Start("LEVEL3");
 		string finished = Run("wait 53", "finish");
@@ -137,7 +137,7 @@ public class LeveltargetTests : Play
 	}
 
 	[Fact]
-	public void L8_CrashFailsTheLevelOnceAndNotWhenComplete()
+	public void CrashFailsTheLevelOnceAndNotWhenComplete()
 	{
 		Host.Start("LEVEL3");
 		Run("wait 9");
